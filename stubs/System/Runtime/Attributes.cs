@@ -2,15 +2,15 @@
 // code and types for the toolchain and do nothing at run time.
 namespace System.Runtime.InteropServices
 {
-    [global::System.AttributeUsage(global::System.AttributeTargets.All)]
-    public sealed class McgGeneratedMarshallingCodeAttribute : global::System.Attribute
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class McgGeneratedMarshallingCodeAttribute : Attribute
     {
     }
 
-    [global::System.AttributeUsage(global::System.AttributeTargets.All)]
-    public sealed class McgRootsTypeAttribute : global::System.Attribute
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class McgRootsTypeAttribute : Attribute
     {
-        public McgRootsTypeAttribute(global::System.Type type)
+        public McgRootsTypeAttribute(Type type)
         {
         }
     }
@@ -18,18 +18,18 @@ namespace System.Runtime.InteropServices
 
 namespace System.Runtime.CompilerServices
 {
-    [global::System.AttributeUsage(global::System.AttributeTargets.All, AllowMultiple = true)]
-    public sealed class DependencyReductionConditionallyDependentAttribute : global::System.Attribute
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
+    public sealed class DependencyReductionConditionallyDependentAttribute : Attribute
     {
-        public DependencyReductionConditionallyDependentAttribute(global::System.Type type)
+        public DependencyReductionConditionallyDependentAttribute(Type type)
         {
         }
     }
 
-    [global::System.AttributeUsage(global::System.AttributeTargets.Field)]
-    public sealed class InitDataBlobAttribute : global::System.Attribute
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class InitDataBlobAttribute : Attribute
     {
-        public InitDataBlobAttribute(global::System.Type owner, string blobName)
+        public InitDataBlobAttribute(Type owner, string blobName)
         {
         }
     }

@@ -5,17 +5,17 @@ namespace System.Runtime.InteropServices
 {
     static public unsafe class McgMarshal
     {
-        static public global::System.Exception GetExceptionForHR(int hr)
+        static public Exception GetExceptionForHR(int hr)
         {
-            return global::System.Runtime.InteropServices.Marshal.GetExceptionForHR(hr);
+            return Marshal.GetExceptionForHR(hr);
         }
 
         /// <summary>Frees what a marshaller made for a T: the HSTRING of a string, else an interface reference.</summary>
-        static public void CleanupNative<T>(global::System.IntPtr pNative)
+        static public void CleanupNative<T>(IntPtr pNative)
         {
             if (typeof(T) == typeof(string))
             {
-                global::System.Runtime.InteropServices.Marshal.FreeHGlobal(pNative);
+                Marshal.FreeHGlobal(pNative);
             }
             else
             {
@@ -25,33 +25,33 @@ namespace System.Runtime.InteropServices
 
         static public bool ComparerEquals<T>(T left, T right)
         {
-            return global::System.Collections.Generic.EqualityComparer<T>.Default.Equals(left, right);
+            return Collections.Generic.EqualityComparer<T>.Default.Equals(left, right);
         }
 
-        static public void ComSafeRelease(global::System.IntPtr pComItf)
+        static public void ComSafeRelease(IntPtr pComItf)
         {
-            if (pComItf != global::System.IntPtr.Zero)
+            if (pComItf != IntPtr.Zero)
             {
-                global::System.Runtime.InteropServices.WindowsRuntime.Intrinsics.StdCall__int__((*(global::System.IntPtr**)pComItf)[2], pComItf);
+                WindowsRuntime.Intrinsics.StdCall__int__((*(IntPtr**)pComItf)[2], pComItf);
             }
         }
 
-        static internal global::System.IntPtr StringToHString(string value)
+        static internal IntPtr StringToHString(string value)
         {
             if (value == null)
             {
-                return global::System.IntPtr.Zero;
+                return IntPtr.Zero;
             }
 
-            global::System.IntPtr hstring = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(int) + value.Length * sizeof(char));
+            IntPtr hstring = Marshal.AllocHGlobal(sizeof(int) + value.Length * sizeof(char));
             *(int*)hstring = value.Length;
-            value.AsSpan().CopyTo(new global::System.Span<char>((char*)(hstring + sizeof(int)), value.Length));
+            value.AsSpan().CopyTo(new Span<char>((char*)(hstring + sizeof(int)), value.Length));
             return hstring;
         }
 
-        static internal string HStringToString(global::System.IntPtr hstring)
+        static internal string HStringToString(IntPtr hstring)
         {
-            return hstring == global::System.IntPtr.Zero ? null : new string((char*)(hstring + sizeof(int)), 0, *(int*)hstring);
+            return hstring == IntPtr.Zero ? null : new string((char*)(hstring + sizeof(int)), 0, *(int*)hstring);
         }
     }
 
@@ -66,7 +66,7 @@ namespace System.Runtime.InteropServices
         {
             if (pMemory != null)
             {
-                global::System.Runtime.InteropServices.Marshal.FreeCoTaskMem((global::System.IntPtr)pMemory);
+                Marshal.FreeCoTaskMem((IntPtr)pMemory);
             }
         }
     }

@@ -6,70 +6,70 @@ namespace System.Runtime.InteropServices
 {
     static public unsafe class McgModuleManager
     {
-        static private readonly global::System.Runtime.CompilerServices.ConditionalWeakTable<object, global::System.Runtime.InteropServices.MapCcw> s_ccws = new global::System.Runtime.CompilerServices.ConditionalWeakTable<object, global::System.Runtime.InteropServices.MapCcw>();
+        static private readonly Runtime.CompilerServices.ConditionalWeakTable<object, MapCcw> s_ccws = new();
 
         /// <summary>The interface pointer of obj, borrowed: obj's own reference keeps it alive.</summary>
-        static public global::System.IntPtr GetInterface(object obj, global::System.RuntimeTypeHandle interfaceType)
+        static public IntPtr GetInterface(object obj, RuntimeTypeHandle interfaceType)
         {
-            global::System.Type type = global::System.Type.GetTypeFromHandle(interfaceType);
-            if (obj is global::System.__ComObject rcw)
+            Type type = Type.GetTypeFromHandle(interfaceType);
+            if (obj is __ComObject rcw)
             {
-                global::System.IntPtr pComItf;
-                global::System.Guid iid = type.GUID;
-                int hr = global::System.Runtime.InteropServices.WindowsRuntime.Intrinsics.StdCall__int__((*(global::System.IntPtr**)rcw.m_pComItf)[0], rcw.m_pComItf, (global::System.IntPtr)(&iid), &pComItf);
+                IntPtr pComItf;
+                Guid iid = type.GUID;
+                int hr = WindowsRuntime.Intrinsics.StdCall__int__((*(IntPtr**)rcw.m_pComItf)[0], rcw.m_pComItf, (IntPtr)(&iid), &pComItf);
                 if (hr < 0)
                 {
-                    throw global::System.Runtime.InteropServices.McgMarshal.GetExceptionForHR(hr);
+                    throw McgMarshal.GetExceptionForHR(hr);
                 }
 
-                global::System.Runtime.InteropServices.McgMarshal.ComSafeRelease(pComItf);
+                McgMarshal.ComSafeRelease(pComItf);
                 return pComItf;
             }
 
-            return s_ccws.GetValue(obj, target => global::System.Runtime.InteropServices.MapCcw.Create(target, type)).Pointer;
+            return s_ccws.GetValue(obj, target => MapCcw.Create(target, type)).Pointer;
         }
 
         /// <summary>A native form of obj that the caller owns: an HSTRING for a string, else an interface reference.</summary>
-        static public global::System.IntPtr ObjectToComInterface(object obj, global::System.RuntimeTypeHandle interfaceType)
+        static public IntPtr ObjectToComInterface(object obj, RuntimeTypeHandle interfaceType)
         {
             if (obj == null || obj is string)
             {
-                return global::System.Runtime.InteropServices.McgMarshal.StringToHString((string)obj);
+                return McgMarshal.StringToHString((string)obj);
             }
 
-            global::System.IntPtr pComItf = GetInterface(obj, interfaceType);
-            global::System.Runtime.InteropServices.WindowsRuntime.Intrinsics.StdCall__int__((*(global::System.IntPtr**)pComItf)[1], pComItf);
+            IntPtr pComItf = GetInterface(obj, interfaceType);
+            WindowsRuntime.Intrinsics.StdCall__int__((*(IntPtr**)pComItf)[1], pComItf);
             return pComItf;
         }
 
         /// <summary>The object for a native pointer; an RCW takes a reference of its own.</summary>
-        static public object ComInterfaceToObject(global::System.IntPtr pComItf, global::System.RuntimeTypeHandle interfaceType)
+        static public object ComInterfaceToObject(IntPtr pComItf, RuntimeTypeHandle interfaceType)
         {
-            global::System.Type type = global::System.Type.GetTypeFromHandle(interfaceType);
-            if (type == typeof(string) || pComItf == global::System.IntPtr.Zero)
+            Type type = Type.GetTypeFromHandle(interfaceType);
+            if (type == typeof(string) || pComItf == IntPtr.Zero)
             {
-                return global::System.Runtime.InteropServices.McgMarshal.HStringToString(pComItf);
+                return McgMarshal.HStringToString(pComItf);
             }
 
-            if (global::System.Runtime.InteropServices.NativeObject.FromPointer(pComItf) is global::System.Runtime.InteropServices.MapCcw ccw)
+            if (NativeObject.FromPointer(pComItf) is MapCcw ccw)
             {
                 return ccw.Target;
             }
 
-            global::System.IntPtr className;
-            global::System.Runtime.InteropServices.WindowsRuntime.Intrinsics.StdCall__int__((*(global::System.IntPtr**)pComItf)[4], pComItf, &className);
-            string name = global::System.Runtime.InteropServices.McgMarshal.HStringToString(className);
-            global::System.Runtime.InteropServices.McgMarshal.CleanupNative<string>(className);
-            global::System.Type rcwType = name == null ? null : typeof(global::System.__ComObject).Assembly.GetType(name);
+            IntPtr className;
+            WindowsRuntime.Intrinsics.StdCall__int__((*(IntPtr**)pComItf)[4], pComItf, &className);
+            string name = McgMarshal.HStringToString(className);
+            McgMarshal.CleanupNative<string>(className);
+            Type rcwType = name == null ? null : typeof(__ComObject).Assembly.GetType(name);
             if (rcwType == null || !type.IsAssignableFrom(rcwType))
             {
                 rcwType = !type.IsInterface ? type
                     : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(global::Windows.Foundation.IAsyncOperation<>) ? typeof(global::Windows.Foundation.AsyncOperation<>).MakeGenericType(type.GetGenericArguments())
-                    : typeof(global::System.__ComObject);
+                    : typeof(__ComObject);
             }
 
-            global::System.__ComObject rcw = (global::System.__ComObject)global::System.Activator.CreateInstance(rcwType, true);
-            global::System.Runtime.InteropServices.WindowsRuntime.Intrinsics.StdCall__int__((*(global::System.IntPtr**)pComItf)[1], pComItf);
+            __ComObject rcw = (__ComObject)Activator.CreateInstance(rcwType, true);
+            WindowsRuntime.Intrinsics.StdCall__int__((*(IntPtr**)pComItf)[1], pComItf);
             rcw.m_pComItf = pComItf;
             return rcw;
         }
@@ -79,86 +79,86 @@ namespace System.Runtime.InteropServices
     /// The CCW of a managed IDictionary or IReadOnlyDictionary: a native IMap/IMapView object whose
     /// slots 6-8 (Lookup, get_Size, HasKey) serve both and 10-12 (Insert, Remove, Clear) the IMap.
     /// </summary>
-    public abstract unsafe class MapCcw : global::System.Runtime.InteropServices.NativeObject
+    public abstract unsafe class MapCcw : NativeObject
     {
-        static private readonly global::System.IntPtr s_vtable = Vtable(
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, global::System.IntPtr*, int>)&Lookup,
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, uint*, int>)&GetSize,
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, byte*, int>)&HasKey,
-            global::System.IntPtr.Zero,
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, global::System.IntPtr, byte*, int>)&Insert,
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, int>)&Remove,
-            (global::System.IntPtr)(delegate* unmanaged<global::System.IntPtr, int>)&Clear);
+        static private readonly IntPtr s_vtable = Vtable(
+            (IntPtr)(delegate* unmanaged<IntPtr, IntPtr, IntPtr*, int>)&Lookup,
+            (IntPtr)(delegate* unmanaged<IntPtr, uint*, int>)&GetSize,
+            (IntPtr)(delegate* unmanaged<IntPtr, IntPtr, byte*, int>)&HasKey,
+            IntPtr.Zero,
+            (IntPtr)(delegate* unmanaged<IntPtr, IntPtr, IntPtr, byte*, int>)&Insert,
+            (IntPtr)(delegate* unmanaged<IntPtr, IntPtr, int>)&Remove,
+            (IntPtr)(delegate* unmanaged<IntPtr, int>)&Clear);
 
-        protected MapCcw(global::System.Type interfaceType)
-            : base(null, global::System.Runtime.InteropServices.GCHandleType.Weak, (interfaceType, s_vtable))
+        protected MapCcw(Type interfaceType)
+            : base(null, GCHandleType.Weak, (interfaceType, s_vtable))
         {
         }
 
         public abstract object Target { get; }
 
-        protected abstract global::System.IntPtr LookupValue(global::System.IntPtr key);
+        protected abstract IntPtr LookupValue(IntPtr key);
         protected abstract uint Size { get; }
-        protected abstract bool ContainsKey(global::System.IntPtr key);
-        protected abstract bool InsertValue(global::System.IntPtr key, global::System.IntPtr value);
-        protected abstract void RemoveKey(global::System.IntPtr key);
+        protected abstract bool ContainsKey(IntPtr key);
+        protected abstract bool InsertValue(IntPtr key, IntPtr value);
+        protected abstract void RemoveKey(IntPtr key);
         protected abstract void ClearMap();
 
-        static internal global::System.Runtime.InteropServices.MapCcw Create(object target, global::System.Type interfaceType)
+        static internal MapCcw Create(object target, Type interfaceType)
         {
-            global::System.Type ccwType = typeof(global::System.Runtime.InteropServices.MapCcw<,>).MakeGenericType(interfaceType.GetGenericArguments());
-            return (global::System.Runtime.InteropServices.MapCcw)global::System.Activator.CreateInstance(ccwType, target, interfaceType);
+            Type ccwType = typeof(MapCcw<,>).MakeGenericType(interfaceType.GetGenericArguments());
+            return (MapCcw)Activator.CreateInstance(ccwType, target, interfaceType);
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int Lookup(global::System.IntPtr pThis, global::System.IntPtr key, global::System.IntPtr* value)
+        [UnmanagedCallersOnly]
+        static private int Lookup(IntPtr pThis, IntPtr key, IntPtr* value)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => *value = map.LookupValue(key));
+            return Invoke<MapCcw>(pThis, map => *value = map.LookupValue(key));
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int GetSize(global::System.IntPtr pThis, uint* size)
+        [UnmanagedCallersOnly]
+        static private int GetSize(IntPtr pThis, uint* size)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => *size = map.Size);
+            return Invoke<MapCcw>(pThis, map => *size = map.Size);
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int HasKey(global::System.IntPtr pThis, global::System.IntPtr key, byte* found)
+        [UnmanagedCallersOnly]
+        static private int HasKey(IntPtr pThis, IntPtr key, byte* found)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => *found = map.ContainsKey(key) ? (byte)1 : (byte)0);
+            return Invoke<MapCcw>(pThis, map => *found = map.ContainsKey(key) ? (byte)1 : (byte)0);
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int Insert(global::System.IntPtr pThis, global::System.IntPtr key, global::System.IntPtr value, byte* replaced)
+        [UnmanagedCallersOnly]
+        static private int Insert(IntPtr pThis, IntPtr key, IntPtr value, byte* replaced)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => *replaced = map.InsertValue(key, value) ? (byte)1 : (byte)0);
+            return Invoke<MapCcw>(pThis, map => *replaced = map.InsertValue(key, value) ? (byte)1 : (byte)0);
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int Remove(global::System.IntPtr pThis, global::System.IntPtr key)
+        [UnmanagedCallersOnly]
+        static private int Remove(IntPtr pThis, IntPtr key)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => map.RemoveKey(key));
+            return Invoke<MapCcw>(pThis, map => map.RemoveKey(key));
         }
 
-        [global::System.Runtime.InteropServices.UnmanagedCallersOnly]
-        static private int Clear(global::System.IntPtr pThis)
+        [UnmanagedCallersOnly]
+        static private int Clear(IntPtr pThis)
         {
-            return Invoke<global::System.Runtime.InteropServices.MapCcw>(pThis, map => map.ClearMap());
+            return Invoke<MapCcw>(pThis, map => map.ClearMap());
         }
     }
 
-    internal sealed class MapCcw<TKey, TValue> : global::System.Runtime.InteropServices.MapCcw
+    internal sealed class MapCcw<TKey, TValue> : MapCcw
     {
         private readonly object m_target;
-        private readonly global::System.Collections.Generic.IDictionary<TKey, TValue> m_map;
-        private readonly global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> m_view;
+        private readonly Collections.Generic.IDictionary<TKey, TValue> m_map;
+        private readonly Collections.Generic.IReadOnlyDictionary<TKey, TValue> m_view;
 
-        public MapCcw(object target, global::System.Type interfaceType)
+        public MapCcw(object target, Type interfaceType)
             : base(interfaceType)
         {
             m_target = target;
-            m_map = target as global::System.Collections.Generic.IDictionary<TKey, TValue>;
-            m_view = target as global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> ?? new global::System.Collections.ObjectModel.ReadOnlyDictionary<TKey, TValue>(m_map);
+            m_map = target as Collections.Generic.IDictionary<TKey, TValue>;
+            m_view = target as Collections.Generic.IReadOnlyDictionary<TKey, TValue> ?? new Collections.ObjectModel.ReadOnlyDictionary<TKey, TValue>(m_map);
         }
 
         public override object Target
@@ -171,34 +171,34 @@ namespace System.Runtime.InteropServices
             get { return (uint)m_view.Count; }
         }
 
-        protected override global::System.IntPtr LookupValue(global::System.IntPtr key)
+        protected override IntPtr LookupValue(IntPtr key)
         {
             if (!m_view.TryGetValue(Key(key), out TValue value))
             {
-                throw new global::System.Runtime.InteropServices.COMException("The key is not in the map.", global::System.Runtime.InteropServices.ExceptionHelpers.E_BOUNDS);
+                throw new COMException("The key is not in the map.", ExceptionHelpers.E_BOUNDS);
             }
 
-            return global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(value, typeof(TValue).TypeHandle);
+            return McgModuleManager.ObjectToComInterface(value, typeof(TValue).TypeHandle);
         }
 
-        protected override bool ContainsKey(global::System.IntPtr key)
+        protected override bool ContainsKey(IntPtr key)
         {
             return m_view.ContainsKey(Key(key));
         }
 
-        protected override bool InsertValue(global::System.IntPtr key, global::System.IntPtr value)
+        protected override bool InsertValue(IntPtr key, IntPtr value)
         {
             TKey managedKey = Key(key);
             bool replaced = m_map.ContainsKey(managedKey);
-            m_map[managedKey] = (TValue)global::System.Runtime.InteropServices.McgModuleManager.ComInterfaceToObject(value, typeof(TValue).TypeHandle);
+            m_map[managedKey] = (TValue)McgModuleManager.ComInterfaceToObject(value, typeof(TValue).TypeHandle);
             return replaced;
         }
 
-        protected override void RemoveKey(global::System.IntPtr key)
+        protected override void RemoveKey(IntPtr key)
         {
             if (!m_map.Remove(Key(key)))
             {
-                throw new global::System.Runtime.InteropServices.COMException("The key is not in the map.", global::System.Runtime.InteropServices.ExceptionHelpers.E_BOUNDS);
+                throw new COMException("The key is not in the map.", ExceptionHelpers.E_BOUNDS);
             }
         }
 
@@ -207,9 +207,9 @@ namespace System.Runtime.InteropServices
             m_map.Clear();
         }
 
-        private static TKey Key(global::System.IntPtr key)
+        private static TKey Key(IntPtr key)
         {
-            return (TKey)global::System.Runtime.InteropServices.McgModuleManager.ComInterfaceToObject(key, typeof(TKey).TypeHandle);
+            return (TKey)McgModuleManager.ComInterfaceToObject(key, typeof(TKey).TypeHandle);
         }
     }
 }

@@ -6,44 +6,44 @@ namespace System.Runtime.InteropServices.WindowsRuntime
     /// </summary>
     static internal unsafe class Intrinsics
     {
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, int>)pfn)(pThis);
+            return ((delegate* unmanaged<IntPtr, int>)pfn)(pThis);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, global::System.IntPtr arg0)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, IntPtr arg0)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, int>)pfn)(pThis, arg0);
+            return ((delegate* unmanaged<IntPtr, IntPtr, int>)pfn)(pThis, arg0);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, uint arg0)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, uint arg0)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, uint, int>)pfn)(pThis, arg0);
+            return ((delegate* unmanaged<IntPtr, uint, int>)pfn)(pThis, arg0);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, void* arg0)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, void* arg0)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, void*, int>)pfn)(pThis, arg0);
+            return ((delegate* unmanaged<IntPtr, void*, int>)pfn)(pThis, arg0);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, global::System.IntPtr arg0, void* arg1)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, IntPtr arg0, void* arg1)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, void*, int>)pfn)(pThis, arg0, arg1);
+            return ((delegate* unmanaged<IntPtr, IntPtr, void*, int>)pfn)(pThis, arg0, arg1);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, global::System.IntPtr arg0, global::System.IntPtr arg1, void* arg2)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, IntPtr arg0, IntPtr arg1, void* arg2)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, global::System.IntPtr, global::System.IntPtr, void*, int>)pfn)(pThis, arg0, arg1, arg2);
+            return ((delegate* unmanaged<IntPtr, IntPtr, IntPtr, void*, int>)pfn)(pThis, arg0, arg1, arg2);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, uint arg0, void* arg1, void* arg2)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, uint arg0, void* arg1, void* arg2)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, uint, void*, void*, int>)pfn)(pThis, arg0, arg1, arg2);
+            return ((delegate* unmanaged<IntPtr, uint, void*, void*, int>)pfn)(pThis, arg0, arg1, arg2);
         }
 
-        static internal int StdCall__int__(global::System.IntPtr pfn, global::System.IntPtr pThis, void* arg0, void* arg1, void* arg2)
+        static internal int StdCall__int__(IntPtr pfn, IntPtr pThis, void* arg0, void* arg1, void* arg2)
         {
-            return ((delegate* unmanaged<global::System.IntPtr, void*, void*, void*, int>)pfn)(pThis, arg0, arg1, arg2);
+            return ((delegate* unmanaged<IntPtr, void*, void*, void*, int>)pfn)(pThis, arg0, arg1, arg2);
         }
     }
 }
