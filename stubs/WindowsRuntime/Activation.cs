@@ -1,6 +1,7 @@
 // Stand-in for the Windows Runtime's activation (RoGetActivationFactory): gives a runtime class's
-// statics or factory object, by the class's name, as an RCW. The objects are the Windows Runtime
-// stand-in's own, in this folder.
+// statics or factory object, by the class's name, as an RCW; and the StorageFolder of a directory, as
+// StorageFolder.GetFolderFromPathAsync gives it. The objects are the Windows Runtime stand-in's own,
+// in this folder.
 namespace WinRT
 {
     using System;
@@ -38,6 +39,11 @@ namespace WinRT
             }
 
             return global::McgInterop.ForwardComSharedStubs.ToObject<__ComObject>(factory.Pointer);
+        }
+
+        static public global::Windows.Storage.StorageFolder GetFolderFromPath(string path)
+        {
+            return global::McgInterop.ForwardComSharedStubs.ToObject<global::Windows.Storage.StorageFolder>(new StorageFolder(path).Pointer);
         }
     }
 }
