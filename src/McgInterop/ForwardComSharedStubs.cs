@@ -13,7 +13,7 @@ namespace McgInterop
         [McgGeneratedMarshallingCodeAttribute]
         static public string Func_string__<TThis>(__ComObject __this, int __targetIndex)
         {
-            return ToObject<string>(Func_IntPtr__<TThis>(__this, __targetIndex));
+            return ToObject<string>(Func_TOut__<TThis, IntPtr>(__this, __targetIndex));
         }
 
         [McgGeneratedMarshallingCodeAttribute]
@@ -37,16 +37,7 @@ namespace McgInterop
         [McgGeneratedMarshallingCodeAttribute]
         static public uint Func_uint__<TThis>(__ComObject __this, int __targetIndex)
         {
-            IntPtr pComThis = McgModuleManager.GetInterface(__this, typeof(TThis).TypeHandle);
-            uint __retVal;
-            int hr = Intrinsics.StdCall__int__((*(IntPtr**)pComThis)[__targetIndex], pComThis, &__retVal);
-            GC.KeepAlive(__this);
-            if (hr < 0)
-            {
-                throw McgMarshal.GetExceptionForHR(hr);
-            }
-
-            return __retVal;
+            return Func_TOut__<TThis, uint>(__this, __targetIndex);
         }
 
         [McgGeneratedMarshallingCodeAttribute]
@@ -61,12 +52,12 @@ namespace McgInterop
             }
         }
 
-        /// <summary>Calls a method whose only argument is its out pointer; the caller owns what comes back.</summary>
+        /// <summary>Calls a method whose only argument is its out value; the caller owns what comes back.</summary>
         [McgGeneratedMarshallingCodeAttribute]
-        static internal IntPtr Func_IntPtr__<TThis>(__ComObject __this, int __targetIndex)
+        static internal TOut Func_TOut__<TThis, TOut>(__ComObject __this, int __targetIndex) where TOut : unmanaged
         {
             IntPtr pComThis = McgModuleManager.GetInterface(__this, typeof(TThis).TypeHandle);
-            IntPtr __retVal = IntPtr.Zero;
+            TOut __retVal = default(TOut);
             int hr = Intrinsics.StdCall__int__((*(IntPtr**)pComThis)[__targetIndex], pComThis, &__retVal);
             GC.KeepAlive(__this);
             if (hr < 0)

@@ -12,7 +12,7 @@ namespace Windows.Foundation
         [global::System.Runtime.InteropServices.McgGeneratedMarshallingCodeAttribute]
         public TResult GetResults()
         {
-            return global::McgInterop.ForwardComSharedStubs.ToObject<TResult>(global::McgInterop.ForwardComSharedStubs.Func_IntPtr__<global::Windows.Foundation.IAsyncOperation<TResult>>(this, 8));
+            return global::McgInterop.ForwardComSharedStubs.ToObject<TResult>(global::McgInterop.ForwardComSharedStubs.Func_TOut__<global::Windows.Foundation.IAsyncOperation<TResult>, global::System.IntPtr>(this, 8));
         }
     }
 }

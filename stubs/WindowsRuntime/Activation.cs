@@ -13,30 +13,16 @@ namespace WinRT
 
         static public __ComObject GetActivationFactory(string activatableClassId)
         {
-            NativeObject factory;
-            switch (activatableClassId)
+            NativeObject factory = activatableClassId switch
             {
-                case "Windows.Globalization.CalendarIdentifiers":
-                    factory = new CalendarIdentifiersStatics();
-                    break;
-                case "Windows.Globalization.Language":
-                    factory = new LanguageFactory();
-                    break;
-                case "Windows.Globalization.GeographicRegion":
-                    factory = new GeographicRegionFactory();
-                    break;
-                case "Windows.Security.Cryptography.CryptographicBuffer":
-                    factory = new CryptographicBufferStatics();
-                    break;
-                case "Windows.Security.Cryptography.Core.HashAlgorithmNames":
-                    factory = new HashAlgorithmNamesStatics();
-                    break;
-                case "Windows.Security.Cryptography.Core.HashAlgorithmProvider":
-                    factory = new HashAlgorithmProviderStatics();
-                    break;
-                default:
-                    throw new COMException("The class is not registered: " + activatableClassId, REGDB_E_CLASSNOTREG);
-            }
+                "Windows.Globalization.CalendarIdentifiers" => new CalendarIdentifiersStatics(),
+                "Windows.Globalization.Language" => new LanguageFactory(),
+                "Windows.Globalization.GeographicRegion" => new GeographicRegionFactory(),
+                "Windows.Security.Cryptography.CryptographicBuffer" => new CryptographicBufferStatics(),
+                "Windows.Security.Cryptography.Core.HashAlgorithmNames" => new HashAlgorithmNamesStatics(),
+                "Windows.Security.Cryptography.Core.HashAlgorithmProvider" => new HashAlgorithmProviderStatics(),
+                _ => throw new COMException("The class is not registered: " + activatableClassId, REGDB_E_CLASSNOTREG),
+            };
 
             return global::McgInterop.ForwardComSharedStubs.ToObject<__ComObject>(factory.Pointer);
         }

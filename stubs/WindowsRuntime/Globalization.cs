@@ -57,26 +57,7 @@ namespace WinRT
         [UnmanagedCallersOnly]
         static private int CreateLanguage(IntPtr pThis, IntPtr languageTag, IntPtr* language)
         {
-            return Invoke<LanguageFactory>(pThis, factory => *language = new Language(CultureInfo.GetCultureInfo(McgMarshal.HStringToString(languageTag))).Pointer);
-        }
-    }
-
-    /// <summary>ILanguage's slot 7, DisplayName.</summary>
-    internal sealed unsafe class Language : NativeObject
-    {
-        static private readonly IntPtr s_vtable = Vtable(IntPtr.Zero, (IntPtr)(StringGetter)(&GetDisplayName));
-        private readonly CultureInfo m_culture;
-
-        public Language(CultureInfo culture)
-            : base("Windows.Globalization.Language", GCHandleType.Normal, (typeof(global::Windows.Globalization.ILanguage), s_vtable))
-        {
-            m_culture = culture;
-        }
-
-        [UnmanagedCallersOnly]
-        static private int GetDisplayName(IntPtr pThis, IntPtr* value)
-        {
-            return Invoke<Language>(pThis, language => *value = McgMarshal.StringToHString(language.m_culture.DisplayName));
+            return Invoke<LanguageFactory>(pThis, factory => *language = new DisplayNamed("Windows.Globalization.Language", typeof(global::Windows.Globalization.ILanguage), DisplayNamed.s_languageVtable, CultureInfo.GetCultureInfo(McgMarshal.HStringToString(languageTag)).DisplayName).Pointer);
         }
     }
 
@@ -93,26 +74,27 @@ namespace WinRT
         [UnmanagedCallersOnly]
         static private int CreateGeographicRegion(IntPtr pThis, IntPtr geographicRegionCode, IntPtr* region)
         {
-            return Invoke<GeographicRegionFactory>(pThis, factory => *region = new GeographicRegion(new RegionInfo(McgMarshal.HStringToString(geographicRegionCode))).Pointer);
+            return Invoke<GeographicRegionFactory>(pThis, factory => *region = new DisplayNamed("Windows.Globalization.GeographicRegion", typeof(global::Windows.Globalization.IGeographicRegion), DisplayNamed.s_geographicRegionVtable, new RegionInfo(McgMarshal.HStringToString(geographicRegionCode)).DisplayName).Pointer);
         }
     }
 
-    /// <summary>IGeographicRegion's slot 10, DisplayName.</summary>
-    internal sealed unsafe class GeographicRegion : NativeObject
+    /// <summary>A Language or a GeographicRegion: its DisplayName at ILanguage's slot 7 or IGeographicRegion's slot 10.</summary>
+    internal sealed unsafe class DisplayNamed : NativeObject
     {
-        static private readonly IntPtr s_vtable = Vtable(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, (IntPtr)(StringGetter)(&GetDisplayName));
-        private readonly RegionInfo m_region;
+        static internal readonly IntPtr s_languageVtable = Vtable(IntPtr.Zero, (IntPtr)(StringGetter)(&GetDisplayName));
+        static internal readonly IntPtr s_geographicRegionVtable = Vtable(IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, (IntPtr)(StringGetter)(&GetDisplayName));
+        private readonly string m_displayName;
 
-        public GeographicRegion(RegionInfo region)
-            : base("Windows.Globalization.GeographicRegion", GCHandleType.Normal, (typeof(global::Windows.Globalization.IGeographicRegion), s_vtable))
+        public DisplayNamed(string runtimeClassName, Type interfaceType, IntPtr vtable, string displayName)
+            : base(runtimeClassName, GCHandleType.Normal, (interfaceType, vtable))
         {
-            m_region = region;
+            m_displayName = displayName;
         }
 
         [UnmanagedCallersOnly]
         static private int GetDisplayName(IntPtr pThis, IntPtr* value)
         {
-            return Invoke<GeographicRegion>(pThis, region => *value = McgMarshal.StringToHString(region.m_region.DisplayName));
+            return Invoke<DisplayNamed>(pThis, named => *value = McgMarshal.StringToHString(named.m_displayName));
         }
     }
 }
