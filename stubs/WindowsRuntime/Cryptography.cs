@@ -1,5 +1,5 @@
 // Stand-in for the Windows Runtime's Windows.Security.Cryptography objects: CryptographicBuffer's and
-// HashAlgorithmNames' statics, HashAlgorithmProvider's statics and provider objects (hashing with
+// HashAlgorithmNames' statics, HashAlgorithmProvider objects (hashing with
 // .NET's own algorithms by name), and the Windows.Storage.Streams.Buffer object they trade in. Only
 // the slots that the first commit calls are filled.
 namespace WinRT
@@ -57,23 +57,6 @@ namespace WinRT
         {
             *value = McgMarshal.StringToHString(HashAlgorithmName.SHA1.Name);
             return 0;
-        }
-    }
-
-    /// <summary>Slot 6, OpenAlgorithm: a provider for an algorithm name that .NET knows.</summary>
-    internal sealed unsafe class HashAlgorithmProviderStatics : NativeObject
-    {
-        static private readonly IntPtr s_vtable = Vtable((IntPtr)(Creator)(&OpenAlgorithm));
-
-        public HashAlgorithmProviderStatics()
-            : base(null, GCHandleType.Normal, (typeof(global::Windows.Security.Cryptography.Core.IHashAlgorithmProviderStatics), s_vtable))
-        {
-        }
-
-        [UnmanagedCallersOnly]
-        static private int OpenAlgorithm(IntPtr pThis, IntPtr algorithm, IntPtr* provider)
-        {
-            return Invoke<HashAlgorithmProviderStatics>(pThis, statics => *provider = new HashAlgorithmProvider(McgMarshal.HStringToString(algorithm)).Pointer);
         }
     }
 

@@ -1,5 +1,5 @@
-// Stand-in for the Windows Runtime's Windows.Globalization objects: CalendarIdentifiers' statics, the
-// Language and GeographicRegion factories and their objects, answering from .NET's calendar classes,
+// Stand-in for the Windows Runtime's Windows.Globalization objects: CalendarIdentifiers' statics and
+// the Language and GeographicRegion objects that their factories (see Activation) make, answering from .NET's calendar classes,
 // CultureInfo and RegionInfo. Only the slots that the first commit calls are filled.
 namespace WinRT
 {
@@ -7,7 +7,6 @@ namespace WinRT
     using System.Globalization;
     using System.Runtime.InteropServices;
     using unsafe StringGetter = delegate* unmanaged<System.IntPtr, System.IntPtr*, int>;
-    using unsafe Creator = delegate* unmanaged<System.IntPtr, System.IntPtr, System.IntPtr*, int>;
 
     /// <summary>Slots 6, 8 and 9: the identifiers of the Gregorian, Hijri and Japanese calendars.</summary>
     internal sealed unsafe class CalendarIdentifiersStatics : NativeObject
@@ -41,40 +40,6 @@ namespace WinRT
         {
             *value = McgMarshal.StringToHString(calendar.Name);
             return 0;
-        }
-    }
-
-    /// <summary>Slot 6, CreateLanguage: a Language object for a BCP-47 tag.</summary>
-    internal sealed unsafe class LanguageFactory : NativeObject
-    {
-        static private readonly IntPtr s_vtable = Vtable((IntPtr)(Creator)(&CreateLanguage));
-
-        public LanguageFactory()
-            : base(null, GCHandleType.Normal, (typeof(global::Windows.Globalization.ILanguageFactory), s_vtable))
-        {
-        }
-
-        [UnmanagedCallersOnly]
-        static private int CreateLanguage(IntPtr pThis, IntPtr languageTag, IntPtr* language)
-        {
-            return Invoke<LanguageFactory>(pThis, factory => *language = new DisplayNamed("Windows.Globalization.Language", typeof(global::Windows.Globalization.ILanguage), DisplayNamed.s_languageVtable, CultureInfo.GetCultureInfo(McgMarshal.HStringToString(languageTag)).DisplayName).Pointer);
-        }
-    }
-
-    /// <summary>Slot 6, CreateGeographicRegion: a GeographicRegion object for a region code.</summary>
-    internal sealed unsafe class GeographicRegionFactory : NativeObject
-    {
-        static private readonly IntPtr s_vtable = Vtable((IntPtr)(Creator)(&CreateGeographicRegion));
-
-        public GeographicRegionFactory()
-            : base(null, GCHandleType.Normal, (typeof(global::Windows.Globalization.IGeographicRegionFactory), s_vtable))
-        {
-        }
-
-        [UnmanagedCallersOnly]
-        static private int CreateGeographicRegion(IntPtr pThis, IntPtr geographicRegionCode, IntPtr* region)
-        {
-            return Invoke<GeographicRegionFactory>(pThis, factory => *region = new DisplayNamed("Windows.Globalization.GeographicRegion", typeof(global::Windows.Globalization.IGeographicRegion), DisplayNamed.s_geographicRegionVtable, new RegionInfo(McgMarshal.HStringToString(geographicRegionCode)).DisplayName).Pointer);
         }
     }
 
