@@ -10,21 +10,19 @@ namespace Windows.Globalization
             [McgGeneratedMarshallingCode]
             static public System.String get_Gregorian(System.__ComObject __this)
             {
-                // Each calendar getter passes its own slot number, and that number must match the
-                // constant of the same name in Vtbl.
-                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, 6);
+                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, Vtbl.idx_get_Gregorian);
             }
             [McgGeneratedMarshallingCode]
             static public System.String get_Hijri(System.__ComObject __this)
             {
                 // Slot 8 is used here and slot 7 is skipped, because only the identifiers this app
                 // reads are wrapped.
-                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, 8);
+                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, Vtbl.idx_get_Hijri);
             }
             [McgGeneratedMarshallingCode]
             static public System.String get_Japanese(System.__ComObject __this)
             {
-                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, 9);
+                return Func_string__<global::Windows.Globalization.ICalendarIdentifiersStatics>(__this, Vtbl.idx_get_Japanese);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Globalization.ICalendarIdentifiersStatics))]

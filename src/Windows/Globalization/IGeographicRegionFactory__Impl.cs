@@ -10,9 +10,8 @@ namespace Windows.Globalization
             [McgGeneratedMarshallingCode]
             static public System.IntPtr CreateGeographicRegion(System.__ComObject __this, System.String geographicRegionCode)
             {
-                // Slot 6 must match idx_CreateGeographicRegion. The call returns a raw interface
-                // pointer, which the caller then owns.
-                return Func_string__IntPtr__<global::Windows.Globalization.IGeographicRegionFactory>(__this, geographicRegionCode, 6);
+                // The call returns a raw interface pointer, which the caller then owns.
+                return Func_string__IntPtr__<global::Windows.Globalization.IGeographicRegionFactory>(__this, geographicRegionCode, Vtbl.idx_CreateGeographicRegion);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Globalization.IGeographicRegionFactory))]

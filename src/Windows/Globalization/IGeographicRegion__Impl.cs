@@ -10,9 +10,8 @@ namespace Windows.Globalization
             [McgGeneratedMarshallingCode]
             static public System.String get_DisplayName(System.__ComObject __this)
             {
-                // Slot 10 must stay in step with idx_get_DisplayName. The getters in slots 6 to 9
-                // are not wrapped here.
-                return Func_string__<global::Windows.Globalization.IGeographicRegion>(__this, 10);
+                // The getters in slots 6 to 9 are not wrapped here.
+                return Func_string__<global::Windows.Globalization.IGeographicRegion>(__this, Vtbl.idx_get_DisplayName);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Globalization.IGeographicRegion))]

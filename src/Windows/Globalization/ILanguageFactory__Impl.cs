@@ -10,9 +10,8 @@ namespace Windows.Globalization
             [McgGeneratedMarshallingCode]
             static public System.IntPtr CreateLanguage(System.__ComObject __this, System.String languageTag)
             {
-                // The slot number 6 is the first method after the six standard IUnknown and
-                // IInspectable entries, and it must match idx_CreateLanguage.
-                return Func_string__IntPtr__<global::Windows.Globalization.ILanguageFactory>(__this, languageTag, 6);
+                // Slot 6 is the first method after the six standard IUnknown and IInspectable entries.
+                return Func_string__IntPtr__<global::Windows.Globalization.ILanguageFactory>(__this, languageTag, Vtbl.idx_CreateLanguage);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Globalization.ILanguageFactory))]

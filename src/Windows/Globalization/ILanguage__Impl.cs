@@ -10,9 +10,7 @@ namespace Windows.Globalization
             [McgGeneratedMarshallingCode]
             static public System.String get_DisplayName(System.__ComObject __this)
             {
-                // Slot 7 must stay equal to idx_get_DisplayName. A wrong slot would call a
-                // different method on the same interface.
-                return Func_string__<global::Windows.Globalization.ILanguage>(__this, 7);
+                return Func_string__<global::Windows.Globalization.ILanguage>(__this, Vtbl.idx_get_DisplayName);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Globalization.ILanguage))]

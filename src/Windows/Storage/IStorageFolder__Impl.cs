@@ -10,16 +10,15 @@ namespace Windows.Storage
             [McgGeneratedMarshallingCode]
             static public global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.StorageFile> GetFileAsync(System.__ComObject __this, System.String name)
             {
-                // Slot 10 must match idx_GetFileAsync. The call returns an async operation right
-                // away, and the file is delivered when that operation completes.
-                return Func_string__TResult__<global::Windows.Storage.IStorageFolder, global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.StorageFile>>(__this, name, 10);
+                // The call returns an async operation right away, and the file is delivered when
+                // that operation completes.
+                return Func_string__TResult__<global::Windows.Storage.IStorageFolder, global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.StorageFile>>(__this, name, Vtbl.idx_GetFileAsync);
             }
             [McgGeneratedMarshallingCode]
             static public global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.IStorageItem> GetItemAsync(System.__ComObject __this, System.String name)
             {
-                // Slot 12 must match idx_GetItemAsync, and slot 11 is not wrapped here. The result
-                // type is IStorageItem rather than StorageFile.
-                return Func_string__TResult__<global::Windows.Storage.IStorageFolder, global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.IStorageItem>>(__this, name, 12);
+                // Slot 11 is not wrapped here. The result type is IStorageItem rather than StorageFile.
+                return Func_string__TResult__<global::Windows.Storage.IStorageFolder, global::Windows.Foundation.IAsyncOperation<global::Windows.Storage.IStorageItem>>(__this, name, Vtbl.idx_GetItemAsync);
             }
         }
         

@@ -30,7 +30,7 @@ namespace Windows.Security.Cryptography
                             // The native method takes a length and a pointer rather than an array.
                             // A null array is passed as size 0, with the pointer from the compat
                             // helper.
-                            ComCall.ComCall__HRESULT(__this, typeof(global::Windows.Security.Cryptography.ICryptographicBufferStatics).TypeHandle, 9, valueManagedSize, valueManagedPtr, &__retVal_impl);
+                            ComCall.ComCall__HRESULT(__this, typeof(global::Windows.Security.Cryptography.ICryptographicBufferStatics).TypeHandle, Vtbl.idx_CreateFromByteArray, valueManagedSize, valueManagedPtr, &__retVal_impl);
                             // The wrapper is built while the array is still pinned. The raw
                             // pointer is released in finally whether or not this step throws.
                             __retVal_ret_managed = (global::Windows.Storage.Streams.IBuffer)global::System.Runtime.InteropServices.McgModuleManager.ComInterfaceToObject((System.IntPtr)__retVal_impl, typeof(global::Windows.Storage.Streams.IBuffer).TypeHandle);
@@ -61,7 +61,7 @@ namespace Windows.Security.Cryptography
                         valueComMemory = null;
                         // The callee allocates the byte block and reports its length. This code
                         // owns that block and frees it with CoTaskMemFree.
-                        ComCall.ComCall__HRESULT(__this, typeof(global::Windows.Security.Cryptography.ICryptographicBufferStatics).TypeHandle, 10, bufferComMemory, &valueManagedSize, &valueComMemory);
+                        ComCall.ComCall__HRESULT(__this, typeof(global::Windows.Security.Cryptography.ICryptographicBufferStatics).TypeHandle, Vtbl.idx_CopyToByteArray, bufferComMemory, &valueManagedSize, &valueComMemory);
 
                         // Marshalling out argument: value
                         if (valueComMemory == null)

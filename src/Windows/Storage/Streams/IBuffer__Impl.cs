@@ -10,17 +10,17 @@ namespace Windows.Storage.Streams
             [McgGeneratedMarshallingCode]
             static public uint get_Capacity(System.__ComObject __this)
             {
-                return Func_uint__<global::Windows.Storage.Streams.IBuffer>(__this, 6);
+                return Func_uint__<global::Windows.Storage.Streams.IBuffer>(__this, Vtbl.idx_get_Capacity);
             }
             [McgGeneratedMarshallingCode]
             static public uint get_Length(System.__ComObject __this)
             {
-                return Func_uint__<global::Windows.Storage.Streams.IBuffer>(__this, 7);
+                return Func_uint__<global::Windows.Storage.Streams.IBuffer>(__this, Vtbl.idx_get_Length);
             }
             [McgGeneratedMarshallingCode]
             static public void put_Length(System.__ComObject __this, uint value)
             {
-                Proc_uint__<global::Windows.Storage.Streams.IBuffer>(__this, value, 8);
+                Proc_uint__<global::Windows.Storage.Streams.IBuffer>(__this, value, Vtbl.idx_put_Length);
                 return;
             }
         }

@@ -10,9 +10,8 @@ namespace Windows.Security.Cryptography.Core
             [McgGeneratedMarshallingCode]
             static public System.String get_Sha1(System.__ComObject __this)
             {
-                // Slot 7 must match idx_get_Sha1. The string that comes back is the algorithm name
-                // passed to OpenAlgorithm.
-                return Func_string__<global::Windows.Security.Cryptography.Core.IHashAlgorithmNamesStatics>(__this, 7);
+                // The string that comes back is the algorithm name passed to OpenAlgorithm.
+                return Func_string__<global::Windows.Security.Cryptography.Core.IHashAlgorithmNamesStatics>(__this, Vtbl.idx_get_Sha1);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Security.Cryptography.Core.IHashAlgorithmNamesStatics))]

@@ -12,7 +12,7 @@ namespace Windows.Security.Cryptography.Core
             {
                 // The argument is an algorithm name string. The result is a managed
                 // HashAlgorithmProvider built from the returned interface.
-                return Func_string__TResult__<global::Windows.Security.Cryptography.Core.IHashAlgorithmProviderStatics, global::Windows.Security.Cryptography.Core.HashAlgorithmProvider>(__this, algorithm, 6);
+                return Func_string__TResult__<global::Windows.Security.Cryptography.Core.IHashAlgorithmProviderStatics, global::Windows.Security.Cryptography.Core.HashAlgorithmProvider>(__this, algorithm, Vtbl.idx_OpenAlgorithm);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Security.Cryptography.Core.IHashAlgorithmProviderStatics))]
@@ -29,9 +29,8 @@ namespace Windows.Security.Cryptography.Core
             [McgGeneratedMarshallingCode]
             static public global::Windows.Storage.Streams.IBuffer HashData(System.__ComObject __this, global::Windows.Storage.Streams.IBuffer data)
             {
-                // Slot 8 must match idx_HashData. Both the input buffer and the result go through
-                // the generic IBuffer marshaller.
-                return Func_TArg0__TResult__<global::Windows.Security.Cryptography.Core.IHashAlgorithmProvider, global::Windows.Storage.Streams.IBuffer, global::Windows.Storage.Streams.IBuffer>(__this, data, 8);
+                // Both the input buffer and the result go through the generic IBuffer marshaller.
+                return Func_TArg0__TResult__<global::Windows.Security.Cryptography.Core.IHashAlgorithmProvider, global::Windows.Storage.Streams.IBuffer, global::Windows.Storage.Streams.IBuffer>(__this, data, Vtbl.idx_HashData);
             }
         }
         [DependencyReductionConditionallyDependentAttribute(typeof(global::Windows.Security.Cryptography.Core.IHashAlgorithmProvider))]
