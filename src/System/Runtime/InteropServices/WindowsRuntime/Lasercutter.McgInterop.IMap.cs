@@ -8,14 +8,13 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe TValue Lookup<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this, TKey key)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[6];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[6];
             IntPtr __keyManaged = IntPtr.Zero;
             IntPtr __unboxedValue = IntPtr.Zero;
             try
             {
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged, ((IntPtr*)&__unboxedValue));
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged, &__unboxedValue);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -36,10 +35,9 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe uint get_Size<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[7];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[7];
             uint __retVal;
-            int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, ((uint*)&__retVal));
+            int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, &__retVal);
             GC.KeepAlive(_this);
 
             if (hr < 0)
@@ -54,15 +52,14 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe bool HasKey<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this, TKey key)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[8];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[8];
             IntPtr __keyManaged = IntPtr.Zero;
             bool __retVal;
             try
             {
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
                 byte __retVal_local;
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged, ((byte*)&__retVal_local));
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged, &__retVal_local);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -70,7 +67,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
                     throw global::System.Runtime.InteropServices.McgMarshal.GetExceptionForHR(hr);
                 }
 
-                __retVal = !((__retVal_local == 0) ? true : false);
+                __retVal = __retVal_local != 0;
             }
             finally
             {
@@ -84,8 +81,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe bool Insert<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this, TKey key, TValue value)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[10];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[10];
             IntPtr __keyManaged = IntPtr.Zero;
             IntPtr __valueManaged = IntPtr.Zero;
             bool __retVal;
@@ -94,7 +90,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
                 __valueManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(value, typeof(TValue).TypeHandle);
                 byte __retVal_local;
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged, __valueManaged, ((byte*)&__retVal_local));
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged, __valueManaged, &__retVal_local);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -102,7 +98,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
                     throw global::System.Runtime.InteropServices.McgMarshal.GetExceptionForHR(hr);
                 }
 
-                __retVal = !((__retVal_local == 0) ? true : false);
+                __retVal = __retVal_local != 0;
             }
             finally
             {
@@ -117,13 +113,12 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe void Remove<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this, TKey key)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[11];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[11];
             IntPtr __keyManaged = IntPtr.Zero;
             try
             {
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged);
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -142,9 +137,8 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe void Clear<TKey, TValue>(global::System.Collections.Generic.IDictionary<TKey, TValue> _this)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[12];
-            int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr);
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[12];
+            int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr);
             GC.KeepAlive(_this);
 
             if (hr < 0)
@@ -222,7 +216,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
 
         global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator()
         {
-            return ((global::System.Collections.Generic.ICollection<TKey>)this).GetEnumerator();
+            return GetEnumerator();
         }
 
         public global::System.Collections.Generic.IEnumerator<TKey> GetEnumerator()
@@ -261,7 +255,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         {
             get
             {
-                return ((global::System.Collections.Generic.IEnumerator<TKey>)this).Current;
+                return Current;
             }
         }
 
@@ -359,7 +353,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         global::System.Collections.IEnumerator
         global::System.Collections.IEnumerable.GetEnumerator()
         {
-            return ((global::System.Collections.Generic.ICollection<TValue>)this).GetEnumerator();
+            return GetEnumerator();
         }
 
         public global::System.Collections.Generic.IEnumerator<TValue> GetEnumerator()
@@ -398,7 +392,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         {
             get
             {
-                return ((global::System.Collections.Generic.IEnumerator<TValue>)this).Current;
+                return Current;
             }
         }
 

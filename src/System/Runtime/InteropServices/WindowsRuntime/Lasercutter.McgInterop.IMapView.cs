@@ -8,14 +8,13 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe TValue Lookup<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this, TKey key)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[6];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[6];
             IntPtr __keyManaged = IntPtr.Zero;
             IntPtr __unboxedValue = IntPtr.Zero;
             try
             {
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged, ((IntPtr*)&__unboxedValue));
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged, &__unboxedValue);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -36,10 +35,9 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe uint get_Size<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[7];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[7];
             uint __retVal;
-            int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, ((uint*)&__retVal));
+            int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, &__retVal);
             GC.KeepAlive(_this);
 
             if (hr < 0)
@@ -54,15 +52,14 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         public static unsafe bool HasKey<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this, TKey key)
         {
             IntPtr thisPtr = global::System.Runtime.InteropServices.McgModuleManager.GetInterface(_this, typeof(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue>).TypeHandle);
-            IntPtr ptrToComputedVTable;
-            ptrToComputedVTable = (*(IntPtr**)thisPtr)[8];
+            IntPtr methodPtr = (*(IntPtr**)thisPtr)[8];
             IntPtr __keyManaged = IntPtr.Zero;
             bool __retVal;
             try
             {
                 __keyManaged = global::System.Runtime.InteropServices.McgModuleManager.ObjectToComInterface(key, typeof(TKey).TypeHandle);
                 byte __retVal_local;
-                int hr = Intrinsics.StdCall__int__(ptrToComputedVTable, thisPtr, __keyManaged, ((byte*)&__retVal_local));
+                int hr = Intrinsics.StdCall__int__(methodPtr, thisPtr, __keyManaged, &__retVal_local);
                 GC.KeepAlive(_this);
 
                 if (hr < 0)
@@ -70,7 +67,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
                     throw global::System.Runtime.InteropServices.McgMarshal.GetExceptionForHR(hr);
                 }
 
-                __retVal = !((__retVal_local == 0) ? true : false);
+                __retVal = __retVal_local != 0;
             }
             finally
             {

@@ -18,7 +18,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         global::System.Collections.IEnumerator
         global::System.Collections.IEnumerable.GetEnumerator()
         {
-            return ((global::System.Collections.Generic.IEnumerable<TKey>)this).GetEnumerator();
+            return GetEnumerator();
         }
 
         public global::System.Collections.Generic.IEnumerator<TKey> GetEnumerator()
@@ -58,7 +58,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         {
             get
             {
-                return ((global::System.Collections.Generic.IEnumerator<TKey>)this).Current;
+                return Current;
             }
         }
 
@@ -94,7 +94,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         global::System.Collections.IEnumerator
         global::System.Collections.IEnumerable.GetEnumerator()
         {
-            return ((global::System.Collections.Generic.IEnumerable<TValue>)this).GetEnumerator();
+            return GetEnumerator();
         }
 
         public global::System.Collections.Generic.IEnumerator<TValue> GetEnumerator()
@@ -134,7 +134,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
         {
             get
             {
-                return ((global::System.Collections.Generic.IEnumerator<TValue>)this).Current;
+                return Current;
             }
         }
 
@@ -180,14 +180,12 @@ namespace System.Runtime.InteropServices.WindowsRuntime
 
         public static global::System.Collections.Generic.IEnumerable<TKey> Keys<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this)
         {
-            var _this_Local = _this;
-            return new ReadOnlyDictionaryKeyCollection<TKey, TValue>(_this_Local);
+            return new ReadOnlyDictionaryKeyCollection<TKey, TValue>(_this);
         }
 
         public static global::System.Collections.Generic.IEnumerable<TValue> Values<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this)
         {
-            var _this_Local = _this;
-            return new ReadOnlyDictionaryValueCollection<TKey, TValue>(_this_Local);
+            return new ReadOnlyDictionaryValueCollection<TKey, TValue>(_this);
         }
 
         public static global::System.Boolean ContainsKey<TKey, TValue>(global::System.Collections.Generic.IReadOnlyDictionary<TKey, TValue> _this, TKey key)
