@@ -21,7 +21,6 @@ namespace Windows.Storage.Streams
             static public void put_Length(System.__ComObject __this, uint value)
             {
                 Proc_uint__<global::Windows.Storage.Streams.IBuffer>(__this, value, Vtbl.idx_put_Length);
-                return;
             }
         }
 
